@@ -1,0 +1,102 @@
+using MsMonkey;
+using System.Drawing;
+
+namespace SYNEVAN
+{
+    /// <summary>
+    /// Adjusts view settings while a render thread is drawing frames, so every setter runs under
+    /// that thread's render lock and never changes state in the middle of a frame.
+    /// </summary>
+    public class BIMViewSetting
+    {
+        /// <summary>
+        /// The setting object is taken from the view once here and reused, and the render thread
+        /// must be the one drawing this same view.
+        /// </summary>
+        internal BIMViewSetting(IModelView bimview, RenderThread renderThread)
+        {
+            m_bimViewSetting = bimview.viewSetting();
+            m_renderThread = renderThread;
+        }
+
+        public void setBackgroundType(MSBackgroundType type)
+        {
+            // If the call below throws, the lock is never released and the render loop then blocks
+            // on its next frame.
+            m_renderThread.lockRender();
+            m_bimViewSetting.setBackgroundType(type);
+            m_renderThread.unlockRender();
+        }
+        public void setBackgroundPureColor(Color color)
+        {
+            m_renderThread.lockRender();
+            m_bimViewSetting.setBackgroundColor(color);
+            m_renderThread.unlockRender();
+        }
+        public void setBackgroundGradientColor(Color top, Color bottom)
+        {
+            m_renderThread.lockRender();
+            m_bimViewSetting.setGradientBackground(top, bottom);
+            m_renderThread.unlockRender();
+        }
+        public void revertBackgroundPureColor()
+        {
+            m_renderThread.lockRender();
+            m_bimViewSetting.revertBackgroundColor();
+            m_renderThread.unlockRender();
+        }
+        public void setTransparency(float alpha)
+        {
+            m_renderThread.lockRender();
+            m_bimViewSetting.setTransparency(alpha);
+            m_renderThread.unlockRender();
+        }
+        public void revertTransparency()
+        {
+            m_renderThread.lockRender();
+            m_bimViewSetting.revertTransparency();
+            m_renderThread.unlockRender();
+        }
+        public void isWireframeOpened(bool opened)
+        {
+            m_renderThread.lockRender();
+            m_bimViewSetting.showWireFrame(opened);
+            m_renderThread.unlockRender();
+        }
+        public void isLightShadowOpened(bool opened)
+        {
+            m_renderThread.lockRender();
+            m_bimViewSetting.isLightShadowOpened(opened);
+            m_renderThread.unlockRender();
+        }
+        public void isRealModeOpened(bool opened)
+        {
+            m_renderThread.lockRender();
+            m_bimViewSetting.setReality(opened);
+            m_renderThread.unlockRender();
+        }
+        /// <summary>
+        /// Reads run without the render lock, so a setter on another thread can land between these
+        /// getters and the state may mix old and new values.
+        /// </summary>
+        public MSSettingState getSettingState()
+        {
+            MSSettingState settingState = new MSSettingState();
+            settingState.m_backgroundType = m_bimViewSetting.getBackgroundType();
+            // The color fields are passed in to be filled, not assigned, so MSSettingState must
+            // have created them already.
+            m_bimViewSetting.getBackgroundColor(settingState.m_backgroundPureColor);
+            m_bimViewSetting.getBackgroundGradientTopColor(settingState.m_backgroundTopGradientColor);
+            m_bimViewSetting.getBackgroundGradientBottomColor(settingState.m_backgroundBottomGradientColor);
+            settingState.m_transparency = m_bimViewSetting.getTransparency();
+            settingState.m_wireframeOpened = m_bimViewSetting.isWireframeOpened();
+            settingState.m_lightShadowOpened = m_bimViewSetting.isLightShadowOpened();
+            // Realistic mode is not read back, so the returned state never reflects
+            // isRealModeOpened.
+            return settingState;
+        }
+
+        private IBIMViewSetting m_bimViewSetting;
+        private RenderThread m_renderThread;
+    }
+}

@@ -29,4 +29,19 @@ namespace SYNEVAN
         /// </summary>
         MViewState_All = 127,
     };
+
+    /// <summary>
+    /// The view's settings read back at one time (MViewState_Setting); each colour is red, green,
+    /// blue and alpha, from 0 to 1.
+    /// </summary>
+    public class MSSettingState
+    {
+        public MSBackgroundType m_backgroundType;
+        public float[] m_backgroundPureColor = new float[4];
+        public float[] m_backgroundTopGradientColor = new float[4];
+        public float[] m_backgroundBottomGradientColor = new float[4];
+        public float m_transparency;
+        public bool m_wireframeOpened;
+        public bool m_lightShadowOpened;
+    };
 }

@@ -31,5 +31,5 @@ static void print(string title, MSSettingState state)
         + $", gradient top [{string.Join(", ", state.m_backgroundTopGradientColor)}]"
         + $" bottom [{string.Join(", ", state.m_backgroundBottomGradientColor)}]");
     Console.WriteLine($"  transparency {state.m_transparency}, wireframe {state.m_wireframeOpened}"
-        + $", light and shadow {state.m_lightShadowOpened}");
+        + $", light and shadow {state.m_lightShadowOpened}, realistic mode {state.m_realModeOpened}");
 }

@@ -76,12 +76,13 @@ namespace SYNEVAN
             m_renderThread.unlockRender();
         }
         /// <summary>
-        /// Reads run without the render lock, so a setter on another thread can land between these
-        /// getters and the state may mix old and new values.
+        /// Reads run under the render lock, so a setter on another thread can't land between these
+        /// getters and the state never mixes old and new values.
         /// </summary>
         public MSSettingState getSettingState()
         {
             MSSettingState settingState = new MSSettingState();
+            m_renderThread.lockRender();
             settingState.m_backgroundType = m_bimViewSetting.getBackgroundType();
             // The color fields are passed in to be filled, not assigned, so MSSettingState must
             // have created them already.
@@ -91,8 +92,8 @@ namespace SYNEVAN
             settingState.m_transparency = m_bimViewSetting.getTransparency();
             settingState.m_wireframeOpened = m_bimViewSetting.isWireframeOpened();
             settingState.m_lightShadowOpened = m_bimViewSetting.isLightShadowOpened();
-            // Realistic mode is not read back, so the returned state never reflects
-            // isRealModeOpened.
+            settingState.m_realModeOpened = m_bimViewSetting.isRealModeOpened();
+            m_renderThread.unlockRender();
             return settingState;
         }
 

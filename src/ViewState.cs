@@ -42,6 +42,7 @@ namespace SYNEVAN
         public float[] m_backgroundBottomGradientColor = new float[4];
         public float m_transparency;
         public bool m_wireframeOpened;
+        public bool m_realModeOpened;
         public bool m_lightShadowOpened;
     };
 }

@@ -39,6 +39,7 @@ namespace MsMonkey
         void isLightShadowOpened(bool opened);
         bool isLightShadowOpened();
         void setReality(bool opened);
+        bool isRealModeOpened();
     }
 
     /// <summary>
@@ -127,6 +128,10 @@ namespace MsMonkey
         public void setReality(bool opened)
         {
             m_realModeOpened = opened;
+        }
+        public bool isRealModeOpened()
+        {
+            return m_realModeOpened;
         }
 
         private static void fill(Color color, float[] rgba)

@@ -59,12 +59,14 @@ public class BIMViewTests
         BIMViewSetting setting = view.viewSetting();
         setting.isWireframeOpened(true);
         setting.isLightShadowOpened(true);
+        setting.isRealModeOpened(true);
         MSSettingState state = setting.getSettingState();
-        Assert.True(state.m_wireframeOpened && state.m_lightShadowOpened);
+        Assert.True(state.m_wireframeOpened && state.m_lightShadowOpened && state.m_realModeOpened);
         setting.isWireframeOpened(false);
         setting.isLightShadowOpened(false);
+        setting.isRealModeOpened(false);
         state = setting.getSettingState();
-        Assert.False(state.m_wireframeOpened || state.m_lightShadowOpened);
+        Assert.False(state.m_wireframeOpened || state.m_lightShadowOpened || state.m_realModeOpened);
         view.close();
     }
 }

@@ -17,9 +17,6 @@ namespace SYNEVAN
         {
             return m_viewSetting;
         }
-        /// <summary>
-        /// Drawing stops after the current frame.
-        /// </summary>
         public void close()
         {
             m_renderThread.close();

@@ -21,59 +21,111 @@ namespace SYNEVAN
 
         public void setBackgroundType(MSBackgroundType type)
         {
-            // If the call below throws, the lock is never released and the render loop then blocks
-            // on its next frame.
             m_renderThread.lockRender();
-            m_bimViewSetting.setBackgroundType(type);
-            m_renderThread.unlockRender();
+            try
+            {
+                m_bimViewSetting.setBackgroundType(type);
+            }
+            finally
+            {
+                m_renderThread.unlockRender();
+            }
         }
         public void setBackgroundPureColor(Color color)
         {
             m_renderThread.lockRender();
-            m_bimViewSetting.setBackgroundColor(color);
-            m_renderThread.unlockRender();
+            try
+            {
+                m_bimViewSetting.setBackgroundColor(color);
+            }
+            finally
+            {
+                m_renderThread.unlockRender();
+            }
         }
         public void setBackgroundGradientColor(Color top, Color bottom)
         {
             m_renderThread.lockRender();
-            m_bimViewSetting.setGradientBackground(top, bottom);
-            m_renderThread.unlockRender();
+            try
+            {
+                m_bimViewSetting.setGradientBackground(top, bottom);
+            }
+            finally
+            {
+                m_renderThread.unlockRender();
+            }
         }
         public void revertBackgroundPureColor()
         {
             m_renderThread.lockRender();
-            m_bimViewSetting.revertBackgroundColor();
-            m_renderThread.unlockRender();
+            try
+            {
+                m_bimViewSetting.revertBackgroundColor();
+            }
+            finally
+            {
+                m_renderThread.unlockRender();
+            }
         }
         public void setTransparency(float alpha)
         {
             m_renderThread.lockRender();
-            m_bimViewSetting.setTransparency(alpha);
-            m_renderThread.unlockRender();
+            try
+            {
+                m_bimViewSetting.setTransparency(alpha);
+            }
+            finally
+            {
+                m_renderThread.unlockRender();
+            }
         }
         public void revertTransparency()
         {
             m_renderThread.lockRender();
-            m_bimViewSetting.revertTransparency();
-            m_renderThread.unlockRender();
+            try
+            {
+                m_bimViewSetting.revertTransparency();
+            }
+            finally
+            {
+                m_renderThread.unlockRender();
+            }
         }
         public void isWireframeOpened(bool opened)
         {
             m_renderThread.lockRender();
-            m_bimViewSetting.showWireFrame(opened);
-            m_renderThread.unlockRender();
+            try
+            {
+                m_bimViewSetting.showWireFrame(opened);
+            }
+            finally
+            {
+                m_renderThread.unlockRender();
+            }
         }
         public void isLightShadowOpened(bool opened)
         {
             m_renderThread.lockRender();
-            m_bimViewSetting.isLightShadowOpened(opened);
-            m_renderThread.unlockRender();
+            try
+            {
+                m_bimViewSetting.isLightShadowOpened(opened);
+            }
+            finally
+            {
+                m_renderThread.unlockRender();
+            }
         }
         public void isRealModeOpened(bool opened)
         {
             m_renderThread.lockRender();
-            m_bimViewSetting.setReality(opened);
-            m_renderThread.unlockRender();
+            try
+            {
+                m_bimViewSetting.setReality(opened);
+            }
+            finally
+            {
+                m_renderThread.unlockRender();
+            }
         }
         /// <summary>
         /// Reads run under the render lock, so a setter on another thread can't land between these
@@ -83,17 +135,23 @@ namespace SYNEVAN
         {
             MSSettingState settingState = new MSSettingState();
             m_renderThread.lockRender();
-            settingState.m_backgroundType = m_bimViewSetting.getBackgroundType();
-            // The color fields are passed in to be filled, not assigned, so MSSettingState must
-            // have created them already.
-            m_bimViewSetting.getBackgroundColor(settingState.m_backgroundPureColor);
-            m_bimViewSetting.getBackgroundGradientTopColor(settingState.m_backgroundTopGradientColor);
-            m_bimViewSetting.getBackgroundGradientBottomColor(settingState.m_backgroundBottomGradientColor);
-            settingState.m_transparency = m_bimViewSetting.getTransparency();
-            settingState.m_wireframeOpened = m_bimViewSetting.isWireframeOpened();
-            settingState.m_lightShadowOpened = m_bimViewSetting.isLightShadowOpened();
-            settingState.m_realModeOpened = m_bimViewSetting.isRealModeOpened();
-            m_renderThread.unlockRender();
+            try
+            {
+                settingState.m_backgroundType = m_bimViewSetting.getBackgroundType();
+                // The color fields are passed in to be filled, not assigned, so MSSettingState must
+                // have created them already.
+                m_bimViewSetting.getBackgroundColor(settingState.m_backgroundPureColor);
+                m_bimViewSetting.getBackgroundGradientTopColor(settingState.m_backgroundTopGradientColor);
+                m_bimViewSetting.getBackgroundGradientBottomColor(settingState.m_backgroundBottomGradientColor);
+                settingState.m_transparency = m_bimViewSetting.getTransparency();
+                settingState.m_wireframeOpened = m_bimViewSetting.isWireframeOpened();
+                settingState.m_lightShadowOpened = m_bimViewSetting.isLightShadowOpened();
+                settingState.m_realModeOpened = m_bimViewSetting.isRealModeOpened();
+            }
+            finally
+            {
+                m_renderThread.unlockRender();
+            }
             return settingState;
         }
 

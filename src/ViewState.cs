@@ -31,8 +31,8 @@ namespace SYNEVAN
     };
 
     /// <summary>
-    /// The view's settings read back at one time (MViewState_Setting); each colour is red, green,
-    /// blue and alpha, from 0 to 1.
+    /// The view's settings read back at one time; each colour is red, green, blue and alpha, from
+    /// 0 to 1.
     /// </summary>
     public class MSSettingState
     {

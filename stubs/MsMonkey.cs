@@ -1,5 +1,5 @@
-// A plain stand-in for the MsMonkey rendering engine, which is not to be had here and is not
-// rebuilt: ModelView keeps the view settings it is given and counts frames, and draws nothing.
+// A plain stand-in for the MsMonkey rendering engine, which is not to be had here: ModelView
+// keeps the view settings it is given, counts frames and draws nothing.
 using System.Drawing;
 using System.Threading;
 
@@ -17,10 +17,6 @@ namespace MsMonkey
         void renderOneFrame();
     }
 
-    /// <summary>
-    /// The colour getters fill the array they are handed with red, green, blue and alpha, each
-    /// from 0 to 1.
-    /// </summary>
     public interface IBIMViewSetting
     {
         void setBackgroundType(MSBackgroundType type);
@@ -42,18 +38,12 @@ namespace MsMonkey
         bool isRealModeOpened();
     }
 
-    /// <summary>
-    /// Keeps every setting it is given, and each revert goes back to the value it started with.
-    /// </summary>
     public class ModelView : IModelView, IBIMViewSetting
     {
         public IBIMViewSetting viewSetting()
         {
             return this;
         }
-        /// <summary>
-        /// Counts the frame and waits about a millisecond, as a display would.
-        /// </summary>
         public void renderOneFrame()
         {
             Interlocked.Increment(ref m_frameCount);
@@ -82,7 +72,7 @@ namespace MsMonkey
         }
         public void revertBackgroundColor()
         {
-            m_backgroundColor = s_startBackgroundColor;
+            m_backgroundColor = Color.Black;
         }
         public void setGradientBackground(Color top, Color bottom)
         {
@@ -107,7 +97,7 @@ namespace MsMonkey
         }
         public void revertTransparency()
         {
-            m_transparency = s_startTransparency;
+            m_transparency = 1f;
         }
         public void showWireFrame(bool opened)
         {
@@ -142,14 +132,12 @@ namespace MsMonkey
             rgba[3] = color.A / 255f;
         }
 
-        private static readonly Color s_startBackgroundColor = Color.Black;
-        private const float s_startTransparency = 1f;
         private int m_frameCount;
         private MSBackgroundType m_backgroundType = MSBackgroundType.MSBackground_PureColor;
-        private Color m_backgroundColor = s_startBackgroundColor;
+        private Color m_backgroundColor = Color.Black;
         private Color m_gradientTopColor = Color.White;
         private Color m_gradientBottomColor = Color.Black;
-        private float m_transparency = s_startTransparency;
+        private float m_transparency = 1f;
         private bool m_wireframeOpened;
         private bool m_lightShadowOpened;
         private bool m_realModeOpened;

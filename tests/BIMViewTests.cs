@@ -1,7 +1,9 @@
 using MsMonkey;
 using SYNEVAN;
+using System;
 using System.Drawing;
 using System.Threading;
+using System.Threading.Tasks;
 using Xunit;
 
 public class BIMViewTests
@@ -11,8 +13,7 @@ public class BIMViewTests
     {
         ModelView modelView = new ModelView();
         BIMView view = new BIMView(modelView);
-        SpinWait.SpinUntil(() => modelView.frameCount() > 2, 5000);
-        Assert.True(modelView.frameCount() > 2);
+        Assert.True(SpinWait.SpinUntil(() => modelView.frameCount() > 2, 5000));
         view.close();
         Thread.Sleep(50);
         int frames = modelView.frameCount();
@@ -68,5 +69,21 @@ public class BIMViewTests
         state = setting.getSettingState();
         Assert.False(state.m_wireframeOpened || state.m_lightShadowOpened || state.m_realModeOpened);
         view.close();
+    }
+
+    [Fact]
+    public void failedSettingCallReleasesRenderLock()
+    {
+        BIMView view = new BIMView(new NoSettingView());
+        BIMViewSetting setting = view.viewSetting();
+        Assert.Throws<NullReferenceException>(() => setting.setTransparency(0.5f));
+        Assert.Throws<AggregateException>(() => Task.Run(setting.getSettingState).Wait(5000));
+        view.close();
+    }
+
+    class NoSettingView : IModelView
+    {
+        public IBIMViewSetting viewSetting() => null;
+        public void renderOneFrame() { }
     }
 }

@@ -1,5 +1,4 @@
 using MsMonkey;
-using System.Collections.Concurrent;
 using System.Threading;
 
 namespace SYNEVAN

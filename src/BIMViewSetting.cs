@@ -13,9 +13,9 @@ namespace SYNEVAN
         /// The setting object is taken from the view once here and reused, and the render thread
         /// must be the one drawing this same view.
         /// </summary>
-        internal BIMViewSetting(IModelView bimview, RenderThread renderThread)
+        internal BIMViewSetting(IModelView modelView, RenderThread renderThread)
         {
-            m_bimViewSetting = bimview.viewSetting();
+            m_bimViewSetting = modelView.viewSetting();
             m_renderThread = renderThread;
         }
 
